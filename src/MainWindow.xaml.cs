@@ -28,6 +28,7 @@ namespace Articles.ScriptingCSharp.ScriptableApplication
     void OnMenuCompileClick(object sender, RoutedEventArgs e)
     {
       // Compiles and runs at once; exceptions from either step reach the handler set up in App.
+      m_currentFile.SourceCode = TextEditor.Text;
       var executor = m_scriptCompiler.Value.Compile(m_currentFile);
       executor();
     }
